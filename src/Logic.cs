@@ -40,7 +40,7 @@ namespace LinkToMyAgent.Classes
         /// <summary>
         /// Parses the message, asks whether to create a new customer or use the selected one, then
         /// writes the note and, for auto quotes, the contact, quote and vehicles. Returns false if
-        /// parsing fails or the dialog is cancelled.
+        /// parsing fails, the dialog is cancelled or the user lacks a default for a new customer.
         /// </summary>
         public bool LinkToMyAgentEntryPoint(string source, Guid uid)
         {
@@ -66,6 +66,9 @@ namespace LinkToMyAgent.Classes
             {
                 case CustomMessageBox.DialogResults.Button1:
                     currentCustomer = db.CreateCustomerL2MA(formSelectorResult);
+                    // Null means the user lacks a default and has been told so; nothing is written.
+                    if (currentCustomer == null)
+                        return false;
                     message = $"Customer: {currentCustomer.DisplayName} has been created";
                     break;
                 case CustomMessageBox.DialogResults.Button2:
@@ -725,8 +728,8 @@ namespace LinkToMyAgent.Classes
         {
             var retList = new List<LifeContact>();
 
-            // The loop bound allows only lineNum 1, so only the Self block is read.
-            for (var lineNum = 1; lineNum < 2; lineNum++)
+            // Line 1 reads the Self block and line 2 the Spouse block.
+            for (var lineNum = 1; lineNum < 3; lineNum++)
             {
                 var dataDictionary = new LifeContact();
 
@@ -1974,9 +1977,9 @@ namespace LinkToMyAgent.Classes
             var start0 = sourceCode.IndexOf("~User List", 1) + "~User List".Length;
             sourceCode = sourceCode.Remove(0, start0).Trim();
 
-            // Rows 1 to 14 are read. Each value ends at the next label of the same row, and
+            // Rows 1 to 15 are read. Each value ends at the next label of the same row, and
             // Newsletter ends at the next row's first-name label.
-            for (var lineNum = 1; lineNum < 15; lineNum++)
+            for (var lineNum = 1; lineNum < 16; lineNum++)
             {
                 var thisFirstName = string.Format("First{0}: ", lineNum);
                 var nextFirstName = string.Format("First{0}: ", lineNum + 1);
@@ -2052,8 +2055,8 @@ namespace LinkToMyAgent.Classes
             var start0 = sourceCode.IndexOf("~Carrier List", 1) + "~Carrier List".Length;
             sourceCode = sourceCode.Remove(0, start0).Trim();
 
-            // Carrier rows 1 to 19 are read. Each rep email ends at the next row's carrier label.
-            for (var lineNum = 1; lineNum < 20; lineNum++)
+            // Carrier rows 1 to 20 are read. Each rep email ends at the next row's carrier label.
+            for (var lineNum = 1; lineNum < 21; lineNum++)
             {
                 var carrier = string.Format("Carrier{0}: ", lineNum);
                 var nextCarrier = string.Format("Carrier{0}: ", lineNum + 1);
