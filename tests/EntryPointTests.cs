@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using LinkToMyAgent.Classes;
 using NUnit.Framework;
+using Proxies;
+using SystemShared;
 
 namespace LinkToMyAgent.Tests
 {
@@ -56,6 +58,84 @@ namespace LinkToMyAgent.Tests
             var quote = stored.Quotes.Single();
             Assert.That(quote.CustomerUID, Is.EqualTo(customer.UID));
             Assert.That(quote.QuoteLines[0].Risks.Select(r => r.RiskType + " " + r.Vehicle.Make + " " + r.Vehicle.Year), Is.EqualTo(new[] { "5VEH Honda 2019", "5VEH Ford 2016" }));
+        }
+
+        [Test]
+        public void SelectCurrentPutsTheNoteOnTheGivenCustomer()
+        {
+            var existing = ProxyManager.ThinDataServiceProxy.NewCustomer();
+            existing.DisplayName = "Lee, Ann";
+            ProxyManager.ThinDataServiceProxy.SaveCustomer(existing, UserUID, true);
+
+            using (var person = new Person("Select Current"))
+            {
+                Assert.That(new Logic().LinkToMyAgentEntryPoint(Messages.Contact, existing.UID), Is.True);
+                Assert.That(person.MessageBoxCaptions, Has.Count.EqualTo(1));
+            }
+
+            var stored = Stored();
+            Assert.That(stored.Customers.Select(c => c.UID), Is.EqualTo(new[] { existing.UID }));
+            Assert.That(stored.Notes.Single().CustomerUID, Is.EqualTo(existing.UID));
+            Assert.That(stored.Notes.Single().Notes[0].Text, Is.EqualTo(Messages.Contact));
+            Assert.That(stored.Contacts, Is.Empty);
+            Assert.That(stored.Quotes, Is.Empty);
+        }
+
+        [Test]
+        public void CreateNewFromCommercialQuoteMakesACommercialCustomer()
+        {
+            using (new Person("Create New"))
+            {
+                Assert.That(new Logic().LinkToMyAgentEntryPoint(Messages.Commercial, Guid.Empty), Is.True);
+            }
+
+            var stored = Stored();
+            var customer = stored.Customers.Single();
+            Assert.That(customer.DisplayName, Is.EqualTo("Acme Widgets LLC"));
+            Assert.That(customer.CustomerLine, Is.EqualTo("C"));
+            Assert.That(customer.PersonalCustomer, Is.Null);
+            Assert.That(customer.CommercialCustomer.CustomerUID, Is.EqualTo(customer.UID));
+            Assert.That(customer.PrimaryContact.CompanyName, Is.EqualTo("Acme Widgets LLC"));
+            Assert.That(customer.PrimaryContact.FirstName + " " + customer.PrimaryContact.LastName, Is.EqualTo("Mary Jones"));
+            var email = customer.PrimaryContact.EmailAddresses.Single();
+            Assert.That(email.EmailType + email.Email, Is.EqualTo("Bmary@acme.example"));
+            Assert.That(customer.PrimaryContact.PhoneNumbers.Select(p => p.PhoneType + p.PhoneNumber1), Is.EqualTo(new[] { "O309-555-0100", "F309-555-0101" }));
+            Assert.That(stored.Notes.Single().Description, Is.EqualTo(" Link To My Agent: Commercial Quote"));
+            Assert.That(stored.Quotes, Is.Empty);
+        }
+
+        [Test]
+        public void HarmlessMistakesReturnFalseAndWriteNothing()
+        {
+            // Text without Form_ID, and a Form_ID that is not a number: the format message, no dialog.
+            foreach (var text in new[] { "Hello, please call me.", Messages.Contact.Replace("Form_ID: 5", "Form_ID: five") })
+            {
+                using (var person = new Person("Create New"))
+                {
+                    Assert.That(new Logic().LinkToMyAgentEntryPoint(text, Guid.Empty), Is.False);
+                    Assert.That(person.DialogsSeen, Is.EqualTo(0));
+                    Assert.That(person.MessageBoxCaptions, Is.EqualTo(new[] { "" }));
+                }
+            }
+
+            // The dialog closed without a button.
+            using (var person = new Person(null))
+            {
+                Assert.That(new Logic().LinkToMyAgentEntryPoint(Messages.Contact, Guid.Empty), Is.False);
+                Assert.That(person.DialogsSeen, Is.EqualTo(1));
+                Assert.That(person.MessageBoxCaptions, Is.Empty);
+            }
+
+            // A user without a default producer.
+            SystemGlobals.User.DefaultProducerUID = null;
+            using (var person = new Person("Create New"))
+            {
+                Assert.That(new Logic().LinkToMyAgentEntryPoint(Messages.Contact, Guid.Empty), Is.False);
+                Assert.That(person.MessageBoxCaptions, Is.EqualTo(new[] { "User Setup Error" }));
+            }
+
+            var stored = Stored();
+            Assert.That(stored.Customers.Count + stored.Notes.Count + stored.Contacts.Count + stored.Quotes.Count, Is.EqualTo(0));
         }
     }
 }
