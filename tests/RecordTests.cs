@@ -12,16 +12,11 @@ namespace LinkToMyAgent.Tests
     [TestFixture]
     public class RecordTests : Host
     {
-        private static LinkAgentData Parse(string text)
-        {
-            return Logic.SelectForm(Logic.CleanSourceCode(text), text);
-        }
-
         [Test]
         public void Action2WritesANoteWithAHighPriorityTask()
         {
             var customerUID = Guid.NewGuid();
-            Logic.Action2(Parse(Messages.Loss), customerUID, "Hail damage, call back");
+            Logic.Action2(SelectFormTests.Parse(Messages.Loss), customerUID, "Hail damage, call back");
 
             var note = Stored().Notes.Single();
             Assert.That(note.CustomerUID, Is.EqualTo(customerUID));
@@ -36,7 +31,7 @@ namespace LinkToMyAgent.Tests
         [Test]
         public void Action10SavesTheHolderAsAnInterest()
         {
-            Logic.Action10(Parse(Messages.Acord));
+            Logic.Action10(SelectFormTests.Parse(Messages.Acord));
 
             var interest = Stored().Interests.Single();
             Assert.That(new object[] { interest.Active, interest.InterestType, interest.DisplayName, interest.ShortName },
@@ -48,7 +43,7 @@ namespace LinkToMyAgent.Tests
         [Test]
         public void PhonesAreNumberedInOrderWhenTheDayPhoneIsMissing()
         {
-            var data = Parse(Messages.Contact.Replace("309-555-0001", ""));
+            var data = SelectFormTests.Parse(Messages.Contact.Replace("309-555-0001", ""));
             var customer = new L2MAEntities().CreateCustomerL2MA(data);
 
             var stored = ProxyManager.ThinDataServiceProxy.GetCustomer(customer.UID);
@@ -59,8 +54,10 @@ namespace LinkToMyAgent.Tests
         public void VehicleWithoutVinMakeOrModel()
         {
             var quote = ProxyManager.ThinDataServiceProxy.NewQuote(Guid.NewGuid());
-            var data = new LinkAgentData();
-            data.VehicleSection = new[] { new Vehicle { VIN = "", Year = "" }, new Vehicle { VIN = "1FTEW1EF5GK000002123456789", Make = "Ford", Model = "F-150", Year = "2016" } }.ToList();
+            var data = new LinkAgentData
+            {
+                VehicleSection = new[] { new Vehicle { VIN = "", Year = "" }, new Vehicle { VIN = "1FTEW1EF5GK000002123456789", Make = "Ford", Model = "F-150", Year = "2016" } }.ToList()
+            };
             new L2MAEntities().CreateVehicleL2MA(null, data, quote);
 
             Assert.That(quote.QuoteLines[0].Risks.Select(r => string.Join("|", r.Vehicle.VIN, r.Vehicle.Make, r.Vehicle.Model, r.Vehicle.Year)),

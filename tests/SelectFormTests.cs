@@ -12,7 +12,10 @@ namespace LinkToMyAgent.Tests
     [TestFixture]
     public class SelectFormTests
     {
-        private static LinkAgentData Parse(string text)
+        /// <summary>
+        /// Parses a message as the entry point does, and fails the test if it is rejected.
+        /// </summary>
+        internal static LinkAgentData Parse(string text)
         {
             var data = Logic.SelectForm(Logic.CleanSourceCode(text), text);
             Assert.That(data.FormData, Is.Not.Null, "the message was rejected");
