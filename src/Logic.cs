@@ -159,10 +159,11 @@ namespace LinkToMyAgent.Classes
                 var startChar = sourceCode.IndexOf(l, 0, StringComparison.Ordinal);
                 // Sections named here run to the end of the text instead of stopping at the next
                 // "~", so anything after them, including later "~" headers, stays inside that
-                // chunk.
+                // chunk. A chunk with no "~" after it runs to the end of the text too.
                 var endChar = l != "~Extra" && l != "~Type of Insurance" && l != "~Policy" && l != "~Carrier List"
                     ? sourceCode.IndexOf("~", startChar + 1)
                     : sourceCode.Length;
+                if (endChar == -1) endChar = sourceCode.Length;
 
                 retVal.Add(sourceCode.Substring(startChar, endChar - startChar).Trim());
             }

@@ -130,6 +130,9 @@ namespace LinkToMyAgent.Tests
             Assert.That(chunks.Select(c => c.Split('\n')[0]), Is.EqualTo(new[] { "~General", "~Prior Coverage", "~Extra", "~Self", "~Spouse" }));
             Assert.That(chunks[0], Does.EndWith("Best time to call: Noon"));
             Assert.That(chunks[2], Is.EqualTo("~Extra\nReason: Shopping\nComment: Call after noon"));
+
+            var newsletter = Logic.BreakApartData(Messages.Newsletter);
+            Assert.That(newsletter, Is.EqualTo(new[] { "~General\nCompany: Acme Widgets LLC\nFirst: jane\nLast: doe\nEmail: jane@acme.example" }));
         }
 
         [Test]
