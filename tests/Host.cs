@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using NUnit.Framework;
 using Proxies;
 using SystemShared;
@@ -42,14 +41,7 @@ namespace LinkToMyAgent.Tests
         /// </summary>
         protected StoreRecords Stored()
         {
-            if (!File.Exists(_storePath))
-            {
-                return new StoreRecords();
-            }
-            using (var stream = File.OpenRead(_storePath))
-            {
-                return (StoreRecords)new XmlSerializer(typeof(StoreRecords)).Deserialize(stream);
-            }
+            return Store.Read();
         }
 
         /// <summary>
