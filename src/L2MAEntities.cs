@@ -318,7 +318,7 @@ namespace LinkToMyAgent.Classes
             VIN = string.IsNullOrEmpty(agentVehicle.VIN) ? "None Provided" : ProcessStringWithLimitedLength(agentVehicle.VIN, 25),
             Make = string.IsNullOrEmpty(agentVehicle.Make) ? "None Provided" : ProcessStringWithLimitedLength(agentVehicle.Make, 20),
             Model = string.IsNullOrEmpty(agentVehicle.Model) ? "None Provided" : ProcessStringWithLimitedLength(agentVehicle.Model, 20),
-            Year = string.IsNullOrEmpty(agentVehicle.Year) ? 0 : Convert.ToInt32(agentVehicle.Year)
+            Year = int.TryParse(agentVehicle.Year, out int year) ? year : 0
           }
         };
 
@@ -341,9 +341,11 @@ namespace LinkToMyAgent.Classes
     public static string ReturnRtfText(string originalText)
     {
       // The control is used only to convert plain text to RTF and is never shown.
-      DevExpress.XtraRichEdit.RichEditControl tempEdit = new DevExpress.XtraRichEdit.RichEditControl();
-      tempEdit.Text = originalText;
-      return tempEdit.RtfText;
+      using (DevExpress.XtraRichEdit.RichEditControl tempEdit = new DevExpress.XtraRichEdit.RichEditControl())
+      {
+        tempEdit.Text = originalText;
+        return tempEdit.RtfText;
+      }
     }
 
     /// <summary>

@@ -58,6 +58,13 @@ namespace LinkToMyAgent.Tests
             var quote = stored.Quotes.Single();
             Assert.That(quote.CustomerUID, Is.EqualTo(customer.UID));
             Assert.That(quote.QuoteLines[0].Risks.Select(r => r.RiskType + " " + r.Vehicle.Make + " " + r.Vehicle.Year), Is.EqualTo(new[] { "5VEH Honda 2019", "5VEH Ford 2016" }));
+
+            // A model year that is not a whole number is stored as 0, and the quote is still saved.
+            using (new Person("Create New"))
+            {
+                Assert.That(new Logic().LinkToMyAgentEntryPoint(source.Replace("Model Year: 2016", "Model Year: 2016 approx"), Guid.Empty), Is.True);
+            }
+            Assert.That(Stored().Quotes.Last().QuoteLines[0].Risks.Select(r => r.Vehicle.Year), Is.EqualTo(new[] { 2019, 0 }));
         }
 
         [Test]
