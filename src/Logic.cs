@@ -296,7 +296,7 @@ namespace LinkToMyAgent.Classes
         /// </summary>
         public static FormData GetFormData(string sourceCode)
         {
-            var dataDictionary = new FormData();
+            var formData = new FormData();
 
             // The value runs from after "Form_ID: " up to "Form_Type: ", so Form_ID must come
             // before Form_Type. For "Form_ID: 2 Form_Type: Auto" the substring is "2 " and FormID
@@ -305,10 +305,10 @@ namespace LinkToMyAgent.Classes
             var end = sourceCode.IndexOf("Form_Type: ", 0);
             // Convert.ToInt32 throws on a non-numeric value. SelectForm catches this and rejects
             // the whole message.
-            dataDictionary.FormID = Convert.ToInt32(sourceCode.Substring(start, end - start).Trim());
+            formData.FormID = Convert.ToInt32(sourceCode.Substring(start, end - start).Trim());
             // _repStr is a static field shared by every parser in this class, so two parses
             // running at the same time on different threads would overwrite each other's value.
-            _repStr = "Form_ID: " + dataDictionary.FormID;
+            _repStr = "Form_ID: " + formData.FormID;
             // Each parsed field is cut out of the working copy after reading, so later IndexOf
             // lookups cannot land on an earlier label. Removal searches for label plus trimmed
             // value, so it depends on the text holding exactly that sequence, such as "Form_ID:
@@ -317,8 +317,8 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Form_Type: ", 0) + "Form_Type: ".Length;
             end = sourceCode.IndexOf("Date_Stamp: ", 0);
-            dataDictionary.FormType = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Form_Type: " + dataDictionary.FormType;
+            formData.FormType = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Form_Type: " + formData.FormType;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Date_Stamp: ", 0) + "Date_Stamp: ".Length;
@@ -329,7 +329,7 @@ namespace LinkToMyAgent.Classes
             var tmp = sourceCode.Substring(start, end - start).Trim();
             // Convert.ToDateTime parses with the current culture, so the date format must match
             // the machine's regional settings or parsing fails.
-            dataDictionary.FormDateStamp = Convert.ToDateTime(tmp);
+            formData.FormDateStamp = Convert.ToDateTime(tmp);
             _repStr = "Date_Stamp: " + tmp;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
@@ -341,7 +341,7 @@ namespace LinkToMyAgent.Classes
                 end = sourceCode.IndexOf("Line: ") != -1 ? sourceCode.IndexOf("Line: ", 0) : sourceCode.IndexOf("~General", 0);
                 tmp = sourceCode.Substring(start, end - start).Trim();
                 // Only the exact text "Yes" counts as true. "yes" or "YES" give false.
-                dataDictionary.FormIsCustomer = tmp == "Yes";
+                formData.FormIsCustomer = tmp == "Yes";
                 _repStr = "Direction: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
@@ -351,15 +351,15 @@ namespace LinkToMyAgent.Classes
                 end = sourceCode.IndexOf("~", 0);
                 // Line ends at the first "~", which is the first section header, because earlier
                 // fields were already removed.
-                dataDictionary.FormLine = Convert.ToInt32(sourceCode.Substring(start, end - start).Trim());
+                formData.FormLine = Convert.ToInt32(sourceCode.Substring(start, end - start).Trim());
             }
             else
             {
                 // A missing Line field is stored as 0 instead of failing.
-                dataDictionary.FormLine = 0;
+                formData.FormLine = 0;
             }
 
-            return dataDictionary;
+            return formData;
         }
 
         /// <summary>
@@ -368,7 +368,7 @@ namespace LinkToMyAgent.Classes
         /// </summary>
         public static General GetGeneralData(string sourceCode, int formID)
         {
-            var dataDictionary = new General();
+            var general = new General();
 
             int start, end;
 
@@ -383,8 +383,8 @@ namespace LinkToMyAgent.Classes
             {
                 start = sourceCode.IndexOf("Company: ", 0) + "Company: ".Length;
                 end = sourceCode.IndexOf("Address: ", 0);
-                dataDictionary.Company = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Company: " + dataDictionary.Company;
+                general.Company = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Company: " + general.Company;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 // The "~Contact" header is removed so it cannot act as a "~" terminator for later
@@ -393,22 +393,22 @@ namespace LinkToMyAgent.Classes
 
                 start = sourceCode.IndexOf("First: ", 0) + "First: ".Length;
                 end = sourceCode.IndexOf("Last: ", 0);
-                dataDictionary.FirstName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "First: " + dataDictionary.FirstName;
+                general.FirstName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "First: " + general.FirstName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Last: ", 0) + "Last: ".Length;
                 end = sourceCode.IndexOf("Email: ", 0);
-                dataDictionary.LastName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Last: " + dataDictionary.LastName;
+                general.LastName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Last: " + general.LastName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }//end Check for Company
             else
             {
                 start = sourceCode.IndexOf("First: ", 0) + "First: ".Length;
                 end = sourceCode.IndexOf("Last: ", 0);
-                dataDictionary.FirstName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "First: " + dataDictionary.FirstName;
+                general.FirstName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "First: " + general.FirstName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Last: ", 0) + "Last: ".Length;
@@ -418,27 +418,27 @@ namespace LinkToMyAgent.Classes
                 end = sourceCode.IndexOf("Email: ", 0) < sourceCode.IndexOf("Address: ", 0)
                     ? sourceCode.IndexOf("Email: ", 0)
                     : sourceCode.IndexOf("Address: ", 0);
-                dataDictionary.LastName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Last: " + dataDictionary.LastName;
+                general.LastName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Last: " + general.LastName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
 
             start = sourceCode.IndexOf("Address: ", 0) + "Address: ".Length;
             end = sourceCode.IndexOf("City: ", 0);
-            dataDictionary.Address = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Address: " + dataDictionary.Address;
+            general.Address = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Address: " + general.Address;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("City: ", 0) + "City: ".Length;
             end = sourceCode.IndexOf("State: ", 0);
-            dataDictionary.City = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "City: " + dataDictionary.City;
+            general.City = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "City: " + general.City;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("State: ", 0) + "State: ".Length;
             end = sourceCode.IndexOf("Zip: ", 0);
-            dataDictionary.State = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "State: " + dataDictionary.State;
+            general.State = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "State: " + general.State;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             // "Yrs at residence" identifies the home-style layout, which adds years at residence
@@ -447,14 +447,14 @@ namespace LinkToMyAgent.Classes
             {
                 start = sourceCode.IndexOf("Zip: ", 0) + "Zip: ".Length;
                 end = sourceCode.IndexOf("Yrs at residence: ", 0);
-                dataDictionary.Zip = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Zip: " + dataDictionary.Zip;
+                general.Zip = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Zip: " + general.Zip;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Yrs at residence: ", 0) + "Yrs at residence: ".Length;
                 end = sourceCode.IndexOf("Owned or Rent Residence: ", 0);
-                dataDictionary.YearsAtResidence = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Yrs at residence: " + dataDictionary.YearsAtResidence;
+                general.YearsAtResidence = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Yrs at residence: " + general.YearsAtResidence;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Owned or Rent Residence: ", 0) + "Owned or Rent Residence: ".Length;
@@ -463,16 +463,16 @@ namespace LinkToMyAgent.Classes
                 end = sourceCode.IndexOf("Email: ", 0) < sourceCode.IndexOf("Owned or Rent Residence: ", 0)
                     ? sourceCode.IndexOf("Daytime phone: ", 0)
                     : sourceCode.IndexOf("Email: ", 0);
-                dataDictionary.OwnRent = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Owned or Rent Residence: " + dataDictionary.OwnRent;
+                general.OwnRent = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Owned or Rent Residence: " + general.OwnRent;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
             else if (formID == 7)
             {
                 start = sourceCode.IndexOf("Zip: ", 0) + "Zip: ".Length;
                 end = sourceCode.IndexOf("Phone: ", 0);
-                dataDictionary.Zip = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Zip: " + dataDictionary.Zip;
+                general.Zip = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Zip: " + general.Zip;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
             else
@@ -482,8 +482,8 @@ namespace LinkToMyAgent.Classes
                 end = sourceCode.IndexOf("Email: ", 0) < sourceCode.IndexOf("Zip: ", 0)
                     ? sourceCode.IndexOf("Daytime phone: ", 0)
                     : sourceCode.IndexOf("Email: ", 0);
-                dataDictionary.Zip = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Zip: " + dataDictionary.Zip;
+                general.Zip = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Zip: " + general.Zip;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
 
@@ -494,7 +494,7 @@ namespace LinkToMyAgent.Classes
                 : sourceCode.IndexOf("Daytime phone: ", 0);
             var email = sourceCode.Substring(start, end - start).Trim();
             _repStr = "Email: " + email;
-            dataDictionary.Email = email.IndexOf("<") == -1 ? email : email.Remove(email.IndexOf("<"), email.Length - email.IndexOf("<")).Trim();
+            general.Email = email.IndexOf("<") == -1 ? email : email.Remove(email.IndexOf("<"), email.Length - email.IndexOf("<")).Trim();
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             if (sourceCode.IndexOf("Daytime phone: ", 0) != -1)
@@ -506,25 +506,25 @@ namespace LinkToMyAgent.Classes
 
                 start = sourceCode.IndexOf("Daytime phone: ", 0) + "Daytime phone: ".Length;
                 end = sourceCode.IndexOf("Eveningphone: ", 0);
-                dataDictionary.PhoneDay = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Daytime phone: " + dataDictionary.PhoneDay;
+                general.PhoneDay = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Daytime phone: " + general.PhoneDay;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Eveningphone: ", 0) + "Eveningphone: ".Length;
                 end = sourceCode.IndexOf("FAX: ", 0);
-                dataDictionary.PhoneEvening = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Eveningphone: " + dataDictionary.PhoneEvening;
+                general.PhoneEvening = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Eveningphone: " + general.PhoneEvening;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("FAX: ", 0) + "FAX: ".Length;
                 end = sourceCode.IndexOf("Best time to call: ", 0);
-                dataDictionary.Fax = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "FAX: " + dataDictionary.Fax;
+                general.Fax = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "FAX: " + general.Fax;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Best time to call: ", 0) + "Best time to call: ".Length;
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.BestTimeToCall = sourceCode.Substring(start, end - start).Trim();
+                general.BestTimeToCall = sourceCode.Substring(start, end - start).Trim();
             }
 
             // Commercial phone block. "Fax: " is normalised to "FAX: " so one label covers both
@@ -536,62 +536,62 @@ namespace LinkToMyAgent.Classes
 
                 start = sourceCode.IndexOf("Phone: ", 0) + "Phone: ".Length;
                 end = sourceCode.IndexOf("FAX: ", 0);
-                dataDictionary.PhoneDay = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Phone: " + dataDictionary.PhoneDay;
+                general.PhoneDay = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Phone: " + general.PhoneDay;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("FAX: ", 0) + "FAX: ".Length;
                 end = sourceCode.IndexOf("Website: ", 0);
-                dataDictionary.Fax = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "FAX: " + dataDictionary.Fax;
+                general.Fax = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "FAX: " + general.Fax;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Website: ", 0) + "Website: ".Length;
                 // Website ends at the Nature of Business header, so for form 7 that section must
                 // follow the General block.
                 end = sourceCode.IndexOf("~Nature of Business", 0);
-                dataDictionary.Website = sourceCode.Substring(start, end - start).Trim();
+                general.Website = sourceCode.Substring(start, end - start).Trim();
             }
 
-            return dataDictionary;
+            return general;
         }
 
         public static Loss GetLossData(string sourceCode)
         {
-            var dataDictionary = new Loss();
+            var loss = new Loss();
 
             var start = sourceCode.IndexOf("~Loss", 0) + "~Loss".Length;
             sourceCode = sourceCode.Remove(0, start).Trim();
 
             start = sourceCode.IndexOf("Date: ", 0) + "Date: ".Length;
             var end = sourceCode.IndexOf("Description: ", 0);
-            dataDictionary.Date = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Date: " + dataDictionary.Date;
+            loss.Date = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Date: " + loss.Date;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Description: ", 0) + "Description: ".Length;
             end = sourceCode.IndexOf("Policy No: ", 0);
-            dataDictionary.Description = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Description: " + dataDictionary.Description;
+            loss.Description = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Description: " + loss.Description;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Policy No: ", 0) + "Policy No: ".Length;
             end = sourceCode.IndexOf("Policy Type: ", 0);
-            dataDictionary.PolicyNumber = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Policy No: " + dataDictionary.PolicyNumber;
+            loss.PolicyNumber = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Policy No: " + loss.PolicyNumber;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Policy Type: ", 0) + "Policy Type: ".Length;
             end = sourceCode.IndexOf("Reported to carrier: ", 0);
-            dataDictionary.PolicyType = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Policy Type: " + dataDictionary.PolicyType;
+            loss.PolicyType = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Policy Type: " + loss.PolicyType;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Reported to carrier: ", 0) + "Reported to carrier: ".Length;
             end = sourceCode.IndexOf("Date reported to carrier: ", 0);
             var tmp = sourceCode.Substring(start, end - start).Trim();
             // Only the exact "Yes" sets ReportedToCarrier.
-            dataDictionary.ReportedToCarrier = tmp == "Yes";
+            loss.ReportedToCarrier = tmp == "Yes";
             _repStr = "Reported to carrier: " + tmp;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
@@ -599,20 +599,20 @@ namespace LinkToMyAgent.Classes
             // This label has no trailing space, so the carrier name begins right after the colon
             // and Trim removes any leading space.
             end = sourceCode.IndexOf("Carrier Name:", 0);
-            dataDictionary.DateReportedToCarrier = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Date reported to carrier: " + dataDictionary.DateReportedToCarrier;
+            loss.DateReportedToCarrier = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Date reported to carrier: " + loss.DateReportedToCarrier;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Carrier Name:", 0) + "Carrier Name:".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.CarrierName = sourceCode.Substring(start, end - start).Trim();
+            loss.CarrierName = sourceCode.Substring(start, end - start).Trim();
 
-            return dataDictionary;
+            return loss;
         }
 
         public static Extra GetExtraData(string sourceCode)
         {
-            var dataDictionary = new Extra();
+            var extra = new Extra();
 
             int start, end;
 
@@ -625,8 +625,8 @@ namespace LinkToMyAgent.Classes
                 start = sourceCode.IndexOf("Reason: ", 0) + "Reason: ".Length;
                 // "Comment:" has no space after the colon, so an empty comment still matches.
                 end = sourceCode.IndexOf("Comment:", 0);
-                dataDictionary.Reason = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Reason: " + dataDictionary.Reason;
+                extra.Reason = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Reason: " + extra.Reason;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
             }
 
@@ -634,14 +634,14 @@ namespace LinkToMyAgent.Classes
             // Comment runs to the end of the whole text, so ~Extra must be the last section.
             // BreakApartData treats it the same way.
             end = sourceCode.Length;
-            dataDictionary.Comment = sourceCode.Substring(start, end - start).Trim();
+            extra.Comment = sourceCode.Substring(start, end - start).Trim();
 
-            return dataDictionary;
+            return extra;
         }
 
         public static Policy GetPolicyData(string sourceCode)
         {
-            var dataDictionary = new Policy();
+            var policy = new Policy();
 
             var start = sourceCode.IndexOf("~Policy", 0) + "~Policy".Length;
             sourceCode = sourceCode.Remove(0, start).Trim();
@@ -650,28 +650,28 @@ namespace LinkToMyAgent.Classes
             // Reading Number before Type matters: Type could also match inside later text, but the
             // fields are removed in order.
             var end = sourceCode.IndexOf("Type: ", 0);
-            dataDictionary.Number = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Number: " + dataDictionary.Number;
+            policy.Number = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Number: " + policy.Number;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Type: ", 0) + "Type: ".Length;
             end = sourceCode.IndexOf("Carrier: ", 0);
-            dataDictionary.Type = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Type: " + dataDictionary.Type;
+            policy.Type = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Type: " + policy.Type;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Carrier: ", 0) + "Carrier: ".Length;
             end = sourceCode.IndexOf("Change:", 0);
-            dataDictionary.Carrier = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Carrier: " + dataDictionary.Carrier;
+            policy.Carrier = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Carrier: " + policy.Carrier;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Change:", 0) + "Change:".Length;
             // Change runs to the end of the text, so ~Policy must be the last section.
             end = sourceCode.Length;
-            dataDictionary.Change = sourceCode.Substring(start, end - start).Trim();
+            policy.Change = sourceCode.Substring(start, end - start).Trim();
 
-            return dataDictionary;
+            return policy;
         }
 
         public static List<PriorCoverage> GetPriorCoverage(string sourceCode)
@@ -685,7 +685,7 @@ namespace LinkToMyAgent.Classes
             // are empty.
             for (var lineNum = 1; lineNum < 4; lineNum++)
             {
-                var dataDictionary = new PriorCoverage();
+                var priorCoverage = new PriorCoverage();
 
                 var thisCarrierNo = string.Format("Carrier {0}: ", lineNum);
                 var nextCarrierNo = string.Format("Carrier {0}: ", lineNum + 1);
@@ -697,29 +697,29 @@ namespace LinkToMyAgent.Classes
                 // running up to that row's "Carrier N: " label.
                 var start1 = sourceCode.IndexOf("Had Prior Coverage: ", 0) + "Had Prior Coverage: ".Length;
                 var end1 = sourceCode.IndexOf(thisCarrierNo, 0);
-                dataDictionary.HadPriorCoverage = sourceCode.Substring(start1, end1 - start1).Trim();
+                priorCoverage.HadPriorCoverage = sourceCode.Substring(start1, end1 - start1).Trim();
 
                 start1 = sourceCode.IndexOf(thisCarrierNo, 0) + thisCarrierNo.Length;
                 end1 = sourceCode.IndexOf(thisPolicyNo, 0);
-                dataDictionary.Carrier = sourceCode.Substring(start1, end1 - start1).Trim();
-                _repStr = thisCarrierNo + dataDictionary.Carrier;
+                priorCoverage.Carrier = sourceCode.Substring(start1, end1 - start1).Trim();
+                _repStr = thisCarrierNo + priorCoverage.Carrier;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start1 = sourceCode.IndexOf(thisPolicyNo, 0) + thisPolicyNo.Length;
                 end1 = sourceCode.IndexOf(thisExpDate, 0);
-                dataDictionary.PolicyNumber = sourceCode.Substring(start1, end1 - start1).Trim();
-                _repStr = thisPolicyNo + dataDictionary.PolicyNumber;
+                priorCoverage.PolicyNumber = sourceCode.Substring(start1, end1 - start1).Trim();
+                _repStr = thisPolicyNo + priorCoverage.PolicyNumber;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start1 = sourceCode.IndexOf(thisExpDate, 0) + thisExpDate.Length;
                 // Row 3 ends at the next section header. Rows 1 and 2 end at the next row's
                 // carrier label, so the numbers must be consecutive.
                 end1 = lineNum == 3 ? sourceCode.IndexOf("~", 0) : sourceCode.IndexOf(nextCarrierNo, 0);
-                dataDictionary.ExpDate = sourceCode.Substring(start1, end1 - start1).Trim();
-                _repStr = thisExpDate + dataDictionary.ExpDate;
+                priorCoverage.ExpDate = sourceCode.Substring(start1, end1 - start1).Trim();
+                _repStr = thisExpDate + priorCoverage.ExpDate;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(priorCoverage);
             }
 
             return retList;
@@ -732,21 +732,21 @@ namespace LinkToMyAgent.Classes
             // Line 1 reads the Self block and line 2 the Spouse block.
             for (var lineNum = 1; lineNum < 3; lineNum++)
             {
-                var dataDictionary = new LifeContact();
+                var lifeContact = new LifeContact();
 
                 if (lineNum == 1)
                 {
                     var start1 = sourceCode.IndexOf("~Self", 0) + "~Self".Length;
                     sourceCode = sourceCode.Remove(0, start1).Trim();
 
-                    dataDictionary.Type = "Self";
+                    lifeContact.Type = "Self";
                 }
                 else
                 {
                     var start1 = sourceCode.IndexOf("~Spouse", 0) + "~Spouse".Length;
                     sourceCode = sourceCode.Remove(0, start1).Trim();
 
-                    dataDictionary.Type = "Spouse";
+                    lifeContact.Type = "Spouse";
                 }
 
                 
@@ -754,8 +754,8 @@ namespace LinkToMyAgent.Classes
 
                 start = sourceCode.IndexOf("Name First: ", 0) + "Name First: ".Length;
                 end = sourceCode.IndexOf("Name Last: ", 0);
-                dataDictionary.FirstName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Name First: " + dataDictionary.FirstName;
+                lifeContact.FirstName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Name First: " + lifeContact.FirstName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 // "Dob: " is normalised to "DOB: " so both spellings are found by one label.
@@ -763,49 +763,49 @@ namespace LinkToMyAgent.Classes
 
                 start = sourceCode.IndexOf("Name Last: ", 0) + "Name Last: ".Length;
                 end = sourceCode.IndexOf("DOB: ", 0);
-                dataDictionary.LastName = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Name Last: " + dataDictionary.LastName;
+                lifeContact.LastName = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Name Last: " + lifeContact.LastName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("DOB: ", 0) + "DOB: ".Length;
                 end = sourceCode.IndexOf("Smoke: ", 0);
-                dataDictionary.DateOfBirth = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "DOB: " + dataDictionary.DateOfBirth;
+                lifeContact.DateOfBirth = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "DOB: " + lifeContact.DateOfBirth;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Smoke: ", 0) + "Smoke: ".Length;
                 end = sourceCode.IndexOf("Height: ", 0);
-                dataDictionary.Smoke = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Smoke: " + dataDictionary.Smoke;
+                lifeContact.Smoke = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Smoke: " + lifeContact.Smoke;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Height: ", 0) + "Height: ".Length;
                 end = sourceCode.IndexOf("Weight: ", 0);
-                dataDictionary.Height = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Height: " + dataDictionary.Height;
+                lifeContact.Height = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Height: " + lifeContact.Height;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Weight: ", 0) + "Weight: ".Length;
                 end = sourceCode.IndexOf("Sex: ", 0);
-                dataDictionary.Weight = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Weight: " + dataDictionary.Weight;
+                lifeContact.Weight = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Weight: " + lifeContact.Weight;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Sex: ", 0) + "Sex: ".Length;
                 end = sourceCode.IndexOf("Married: ", 0);
-                dataDictionary.Sex = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Sex: " + dataDictionary.Sex;
+                lifeContact.Sex = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Sex: " + lifeContact.Sex;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start = sourceCode.IndexOf("Married: ", 0) + "Married: ".Length;
                 // Married runs to the next "~" header, so a following section, or the Spouse
                 // block, must exist. Otherwise IndexOf returns -1 and Substring throws.
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.Married = sourceCode.Substring(start, end - start).Trim();
-                _repStr = "Married: " + dataDictionary.Married;
+                lifeContact.Married = sourceCode.Substring(start, end - start).Trim();
+                _repStr = "Married: " + lifeContact.Married;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(lifeContact);
             }
 
             return retList;
@@ -813,59 +813,59 @@ namespace LinkToMyAgent.Classes
 
         public static Home GetHomeData(string sourceCode)
         {
-            var dataDictionary = new Home();
+            var home = new Home();
 
             var start = sourceCode.IndexOf("~Home", 0) + "~Home".Length;
             sourceCode = sourceCode.Remove(0, start).Trim();
 
             start = sourceCode.IndexOf("Year built: ", 0) + "Year built: ".Length;
             var end = sourceCode.IndexOf("Square footage: ", 0);
-            dataDictionary.Yearbuilt = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Year built: " + dataDictionary.Yearbuilt;
+            home.Yearbuilt = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Year built: " + home.Yearbuilt;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Square footage: ", 0) + "Square footage: ".Length;
             end = sourceCode.IndexOf("No of bedrooms: ", 0);
-            dataDictionary.SquareFootage = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Square footage: " + dataDictionary.SquareFootage;
+            home.SquareFootage = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Square footage: " + home.SquareFootage;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("No of bedrooms: ", 0) + "No of bedrooms: ".Length;
             end = sourceCode.IndexOf("No of bathrooms: ", 0);
-            dataDictionary.NoOfBedrooms = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "No of bedrooms: " + dataDictionary.NoOfBedrooms;
+            home.NoOfBedrooms = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "No of bedrooms: " + home.NoOfBedrooms;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("No of bathrooms: ", 0) + "No of bathrooms: ".Length;
             end = sourceCode.IndexOf("No of fireplaces: ", 0);
-            dataDictionary.NoOfBathrooms = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "No of bathrooms: " + dataDictionary.NoOfBathrooms;
+            home.NoOfBathrooms = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "No of bathrooms: " + home.NoOfBathrooms;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("No of fireplaces: ", 0) + "No of fireplaces: ".Length;
             end = sourceCode.IndexOf("Occupancy: ", 0);
-            dataDictionary.NoOfFireplaces = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "No of fireplaces: " + dataDictionary.NoOfFireplaces;
+            home.NoOfFireplaces = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "No of fireplaces: " + home.NoOfFireplaces;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Occupancy: ", 0) + "Occupancy: ".Length;
             // "Type: " is searched from the start. This works only because every earlier field has
             // already been removed from the working copy.
             end = sourceCode.IndexOf("Type: ", 0);
-            dataDictionary.Occupancy = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Occupancy: " + dataDictionary.Occupancy;
+            home.Occupancy = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Occupancy: " + home.Occupancy;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Type: ", 0) + "Type: ".Length;
             end = sourceCode.IndexOf("Construction: ", 0);
-            dataDictionary.HomeType = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Type: " + dataDictionary.HomeType;
+            home.HomeType = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Type: " + home.HomeType;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Construction: ", 0) + "Construction: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.Construction = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Construction: " + dataDictionary.Construction;
+            home.Construction = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Construction: " + home.Construction;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("~Garage", 0) + "~Garage".Length;
@@ -876,20 +876,20 @@ namespace LinkToMyAgent.Classes
             // from matching another's.
             start = sourceCode.IndexOf("Have: ", 0) + "Have: ".Length;
             end = sourceCode.IndexOf("Cars: ", 0);
-            dataDictionary.GarageHave = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Have: " + dataDictionary.GarageHave;
+            home.GarageHave = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Have: " + home.GarageHave;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Cars: ", 0) + "Cars: ".Length;
             end = sourceCode.IndexOf("Size: ", 0);
-            dataDictionary.Cars = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Cars: " + dataDictionary.Cars;
+            home.Cars = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Cars: " + home.Cars;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Size: ", 0) + "Size: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.GarageSize = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Size: " + dataDictionary.GarageSize;
+            home.GarageSize = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Size: " + home.GarageSize;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("~Basement", 0) + "~Basement".Length;
@@ -897,20 +897,20 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Have: ", 0) + "Have: ".Length;
             end = sourceCode.IndexOf("Finished: ", 0);
-            dataDictionary.BasementHave = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Have: " + dataDictionary.BasementHave;
+            home.BasementHave = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Have: " + home.BasementHave;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Finished: ", 0) + "Finished: ".Length;
             end = sourceCode.IndexOf("Size: ", 0);
-            dataDictionary.Finished = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Finished: " + dataDictionary.Finished;
+            home.Finished = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Finished: " + home.Finished;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Size: ", 0) + "Size: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.BasementSize = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Size: " + dataDictionary.BasementSize;
+            home.BasementSize = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Size: " + home.BasementSize;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             // This header includes a trailing space to match the form text exactly.
@@ -919,14 +919,14 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Smoke: ", 0) + "Smoke: ".Length;
             end = sourceCode.IndexOf("Security: ", 0);
-            dataDictionary.Smoke = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Smoke: " + dataDictionary.Smoke;
+            home.Smoke = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Smoke: " + home.Smoke;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Security: ", 0) + "Security: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.Security = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Security: " + dataDictionary.Security;
+            home.Security = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Security: " + home.Security;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("~Systems", 0) + "~Systems".Length;
@@ -934,46 +934,46 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Electrical: ", 0) + "Electrical: ".Length;
             end = sourceCode.IndexOf("Electrical Updated: ", 0);
-            dataDictionary.Electrical = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Electrical: " + dataDictionary.Electrical;
+            home.Electrical = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Electrical: " + home.Electrical;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Electrical Updated: ", 0) + "Electrical Updated: ".Length;
             end = sourceCode.IndexOf("Heating: ", 0);
-            dataDictionary.ElectricalUpdated = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Electrical Updated: " + dataDictionary.ElectricalUpdated;
+            home.ElectricalUpdated = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Electrical Updated: " + home.ElectricalUpdated;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Heating: ", 0) + "Heating: ".Length;
             end = sourceCode.IndexOf("Heating Updated: ", 0);
-            dataDictionary.Heating = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Heating: " + dataDictionary.Heating;
+            home.Heating = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Heating: " + home.Heating;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Heating Updated: ", 0) + "Heating Updated: ".Length;
             // There is no plain "Plumbing: " field. Heating Updated ends where "Plumbing Updated:
             // " begins.
             end = sourceCode.IndexOf("Plumbing Updated: ", 0);
-            dataDictionary.HeatingUpdated = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Heating Updated: " + dataDictionary.HeatingUpdated;
+            home.HeatingUpdated = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Heating Updated: " + home.HeatingUpdated;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Plumbing Updated: ", 0) + "Plumbing Updated: ".Length;
             end = sourceCode.IndexOf("Roof: ", 0);
-            dataDictionary.PlumbingUpdated = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Plumbing Updated: " + dataDictionary.PlumbingUpdated;
+            home.PlumbingUpdated = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Plumbing Updated: " + home.PlumbingUpdated;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Roof: ", 0) + "Roof: ".Length;
             end = sourceCode.IndexOf("Roof Updated: ", 0);
-            dataDictionary.Roof = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Roof: " + dataDictionary.Roof;
+            home.Roof = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Roof: " + home.Roof;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Roof Updated: ", 0) + "Roof Updated: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.RoofUpdated = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Roof Updated: " + dataDictionary.RoofUpdated;
+            home.RoofUpdated = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Roof Updated: " + home.RoofUpdated;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("~Pool", 0) + "~Pool".Length;
@@ -981,37 +981,37 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Have: ", 0) + "Have: ".Length;
             end = sourceCode.IndexOf("Type: ", 0);
-            dataDictionary.PoolHave = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Have: " + dataDictionary.PoolHave;
+            home.PoolHave = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Have: " + home.PoolHave;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Type: ", 0) + "Type: ".Length;
             end = sourceCode.IndexOf("Diving board: ", 0);
-            dataDictionary.PoolType = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Type: " + dataDictionary.PoolType;
+            home.PoolType = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Type: " + home.PoolType;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Diving board: ", 0) + "Diving board: ".Length;
             end = sourceCode.IndexOf("Slide: ", 0);
-            dataDictionary.DivingBoard = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Diving board: " + dataDictionary.DivingBoard;
+            home.DivingBoard = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Diving board: " + home.DivingBoard;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Slide: ", 0) + "Slide: ".Length;
             end = sourceCode.IndexOf("Pool fenced: ", 0);
-            dataDictionary.Slide = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Slide: " + dataDictionary.Slide;
+            home.Slide = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Slide: " + home.Slide;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Pool fenced: ", 0) + "Pool fenced: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.PoolFenced = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Pool fenced: " + dataDictionary.PoolFenced;
+            home.PoolFenced = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Pool fenced: " + home.PoolFenced;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
 
 
-            return dataDictionary;
+            return home;
         }
 
         public static List<Driver> GetDriverData(string sourceCode)
@@ -1026,7 +1026,7 @@ namespace LinkToMyAgent.Classes
                 var start = sourceCode.IndexOf("~Driver", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
-                var dataDictionary = new Driver();
+                var driver = new Driver();
 
                 int start2, end;
 
@@ -1034,85 +1034,85 @@ namespace LinkToMyAgent.Classes
                 // Name:" it is 2. A non-number throws and rejects the message.
                 start2 = sourceCode.IndexOf("~Driver", 0) + "~Driver".Length;
                 end = sourceCode.IndexOf("First Name: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Driver " + dataDictionary.ID;
+                driver.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Driver " + driver.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("First Name: ", 0) + "First Name: ".Length;
                 end = sourceCode.IndexOf("Last Name: ", 0);
-                dataDictionary.FirstName = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "First Name: " + dataDictionary.FirstName;
+                driver.FirstName = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "First Name: " + driver.FirstName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last Name: ", 0) + "Last Name: ".Length;
                 end = sourceCode.IndexOf("DOB: ", 0);
-                dataDictionary.LastName = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last Name: " + dataDictionary.LastName;
+                driver.LastName = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last Name: " + driver.LastName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("DOB: ", 0) + "DOB: ".Length;
                 end = sourceCode.IndexOf("SSN: ", 0);
-                dataDictionary.DateOfBirth = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "DOB: " + dataDictionary.DateOfBirth;
+                driver.DateOfBirth = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "DOB: " + driver.DateOfBirth;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("SSN: ", 0) + "SSN: ".Length;
                 end = sourceCode.IndexOf("Married: ", 0);
-                dataDictionary.SSN = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "SSN: " + dataDictionary.SSN;
+                driver.SSN = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "SSN: " + driver.SSN;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Married: ", 0) + "Married: ".Length;
                 end = sourceCode.IndexOf("Relation To Driver: ", 0);
                 var tmp = sourceCode.Substring(start2, end - start2).Trim();
                 // Boolean answers here compare case-insensitively against "YES".
-                dataDictionary.Married = tmp.ToUpper() == "YES";
+                driver.Married = tmp.ToUpper() == "YES";
                 _repStr = "Married: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Relation To Driver: ", 0) + "Relation To Driver: ".Length;
                 end = sourceCode.IndexOf("DL: ", 0);
-                dataDictionary.RelationToDriver = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Relation To Driver: " + dataDictionary.RelationToDriver;
+                driver.RelationToDriver = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Relation To Driver: " + driver.RelationToDriver;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("DL: ", 0) + "DL: ".Length;
                 end = sourceCode.IndexOf("DL State: ", 0);
-                dataDictionary.DL = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "DL: " + dataDictionary.DL;
+                driver.DL = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "DL: " + driver.DL;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("DL State: ", 0) + "DL State: ".Length;
                 // This label has two spaces after the colon and must match the form text exactly.
                 end = sourceCode.IndexOf("DL Date:  ", 0);
-                dataDictionary.DLState = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "DL State: " + dataDictionary.DLState;
+                driver.DLState = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "DL State: " + driver.DLState;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("DL Date:  ", 0) + "DL Date:  ".Length;
                 end = sourceCode.IndexOf("Defensive Driving: ", 0);
-                dataDictionary.DLDate = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "DL Date:  " + dataDictionary.DLDate;
+                driver.DLDate = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "DL Date:  " + driver.DLDate;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Defensive Driving: ", 0) + "Defensive Driving: ".Length;
                 end = sourceCode.IndexOf("Drivers Training: ", 0);
                 tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.DefensiveDriving = tmp.ToUpper() == "YES";
+                driver.DefensiveDriving = tmp.ToUpper() == "YES";
                 _repStr = "Defensive Driving: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Drivers Training: ", 0) + "Drivers Training: ".Length;
                 end = sourceCode.IndexOf("Good Student: ", 0);
                 tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.DriversTraining = tmp.ToUpper() == "YES";
+                driver.DriversTraining = tmp.ToUpper() == "YES";
                 _repStr = "Drivers Training: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Good Student: ", 0) + "Good Student: ".Length;
                 end = sourceCode.IndexOf("Distanct Student Driver: ", 0);
                 tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.GoodStudent = tmp.ToUpper() == "YES";
+                driver.GoodStudent = tmp.ToUpper() == "YES";
                 _repStr = "Good Student: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
@@ -1121,11 +1121,11 @@ namespace LinkToMyAgent.Classes
                 // every driver block.
                 end = sourceCode.IndexOf("~", 0);
                 tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.DistanctStudentDriver = tmp.ToUpper() == "YES";
+                driver.DistanctStudentDriver = tmp.ToUpper() == "YES";
                 _repStr = "Distanct Student Driver: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(driver);
             }
 
             return retList;
@@ -1141,60 +1141,60 @@ namespace LinkToMyAgent.Classes
                 var start = sourceCode.IndexOf("~Vehicle", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
-                var dataDictionary = new Vehicle();
+                var vehicle = new Vehicle();
 
                 int start2, end;
 
                 start2 = sourceCode.IndexOf("~Vehicle", 0) + "~Vehicle".Length;
                 end = sourceCode.IndexOf("Make: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Vehicle " + dataDictionary.ID;
+                vehicle.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Vehicle " + vehicle.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Make: ", 0) + "Make: ".Length;
                 end = sourceCode.IndexOf("Model: ", 0);
-                dataDictionary.Make = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Make: " + dataDictionary.Make;
+                vehicle.Make = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Make: " + vehicle.Make;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Model: ", 0) + "Model: ".Length;
                 end = sourceCode.IndexOf("Model Year: ", 0);
-                dataDictionary.Model = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Model: " + dataDictionary.Model;
+                vehicle.Model = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Model: " + vehicle.Model;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Model Year: ", 0) + "Model Year: ".Length;
                 end = sourceCode.IndexOf("VIN: ", 0);
-                dataDictionary.Year = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Model Year: " + dataDictionary.Year;
+                vehicle.Year = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Model Year: " + vehicle.Year;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("VIN: ", 0) + "VIN: ".Length;
                 end = sourceCode.IndexOf("Body Type: ", 0);
-                dataDictionary.VIN = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "VIN: " + dataDictionary.VIN;
+                vehicle.VIN = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "VIN: " + vehicle.VIN;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Body Type: ", 0) + "Body Type: ".Length;
                 end = sourceCode.IndexOf("Vehicle Use: ", 0);
-                dataDictionary.BodyType = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Body Type: " + dataDictionary.BodyType;
+                vehicle.BodyType = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Body Type: " + vehicle.BodyType;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Vehicle Use: ", 0) + "Vehicle Use: ".Length;
                 end = sourceCode.IndexOf("AntiTheft Device: ", 0);
-                dataDictionary.VehicleUse = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Vehicle Use: " + dataDictionary.VehicleUse;
+                vehicle.VehicleUse = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Vehicle Use: " + vehicle.VehicleUse;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("AntiTheft Device: ", 0) + "AntiTheft Device: ".Length;
                 end = sourceCode.IndexOf("~", 0);
                 var tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.AntiTheftDevice = tmp.ToUpper() == "YES";
+                vehicle.AntiTheftDevice = tmp.ToUpper() == "YES";
                 _repStr = "AntiTheft Device: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(vehicle);
             }
 
             return retList;
@@ -1211,50 +1211,50 @@ namespace LinkToMyAgent.Classes
                 var start = sourceCode.IndexOf("~Accident ", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
-                var dataDictionary = new Accident();
+                var accident = new Accident();
 
                 int start2, end;
 
                 start2 = sourceCode.IndexOf("~Accident ", 0) + "~Accident ".Length;
                 end = sourceCode.IndexOf("Driver No.: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Accident " + dataDictionary.ID;
+                accident.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Accident " + accident.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Driver No.: ", 0) + "Driver No.: ".Length;
                 // "Date: " is looked up after "Driver No.: " is removed, so the first "Date: "
                 // left is this accident's date.
                 end = sourceCode.IndexOf("Date: ", 0);
-                dataDictionary.DriverID = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Driver No.: " + dataDictionary.DriverID;
+                accident.DriverID = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Driver No.: " + accident.DriverID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Date: ", 0) + "Date: ".Length;
                 end = sourceCode.IndexOf("Description: ", 0);
-                dataDictionary.Date = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Date: " + dataDictionary.Date;
+                accident.Date = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Date: " + accident.Date;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Description: ", 0) + "Description: ".Length;
                 end = sourceCode.IndexOf("Injury: ", 0);
-                dataDictionary.Description = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Description: " + dataDictionary.Description;
+                accident.Description = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Description: " + accident.Description;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Injury: ", 0) + "Injury: ".Length;
                 end = sourceCode.IndexOf("Loss: ", 0);
                 var tmp = sourceCode.Substring(start2, end - start2).Trim();
-                dataDictionary.Injury = tmp.ToUpper() == "YES";
+                accident.Injury = tmp.ToUpper() == "YES";
                 _repStr = "Injury: " + tmp;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Loss: ", 0) + "Loss: ".Length;
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.Loss = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Loss: " + dataDictionary.Loss;
+                accident.Loss = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Loss: " + accident.Loss;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(accident);
             }
 
             return retList;
@@ -1268,7 +1268,7 @@ namespace LinkToMyAgent.Classes
             // header list.
             while (sourceCode.IndexOf("~Aircraft ", 0) != -1)
             {
-                var dataDictionary = new Aircraft();
+                var aircraft = new Aircraft();
                 var start = sourceCode.IndexOf("~Aircraft ", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
@@ -1277,56 +1277,56 @@ namespace LinkToMyAgent.Classes
 
                 start2 = sourceCode.IndexOf("~Aircraft ", 0) + "~Aircraft ".Length;
                 end = sourceCode.IndexOf("Applicant: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Aircraft " + dataDictionary.ID;
+                aircraft.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Aircraft " + aircraft.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Applicant: ", 0) + "Applicant: ".Length;
                 end = sourceCode.IndexOf("Applicant Other: ", 0);
-                dataDictionary.Applicant = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Applicant: " + dataDictionary.Applicant;
+                aircraft.Applicant = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Applicant: " + aircraft.Applicant;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Applicant Other: ", 0) + "Applicant Other: ".Length;
                 end = sourceCode.IndexOf("FAA No.: ", 0);
-                dataDictionary.ApplicantOther = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Applicant Other: " + dataDictionary.ApplicantOther;
+                aircraft.ApplicantOther = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Applicant Other: " + aircraft.ApplicantOther;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("FAA No.: ", 0) + "FAA No.: ".Length;
                 end = sourceCode.IndexOf("Model: ", 0);
-                dataDictionary.FAANo = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "FAA No.: " + dataDictionary.FAANo;
+                aircraft.FAANo = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "FAA No.: " + aircraft.FAANo;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Model: ", 0) + "Model: ".Length;
                 end = sourceCode.IndexOf("Year: ", 0);
-                dataDictionary.Model = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Model: " + dataDictionary.Model;
+                aircraft.Model = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Model: " + aircraft.Model;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Year: ", 0) + "Year: ".Length;
                 end = sourceCode.IndexOf("Total Seats: ", 0);
-                dataDictionary.Year = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Year: " + dataDictionary.Year;
+                aircraft.Year = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Year: " + aircraft.Year;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Total Seats: ", 0) + "Total Seats: ".Length;
                 end = sourceCode.IndexOf("Value: ", 0);
-                dataDictionary.TotalSeats = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Total Seats: " + dataDictionary.TotalSeats;
+                aircraft.TotalSeats = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Total Seats: " + aircraft.TotalSeats;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Value: ", 0) + "Value: ".Length;
                 end = sourceCode.IndexOf("Last Annual Inspection: ", 0);
-                dataDictionary.Value = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Value: " + dataDictionary.Value;
+                aircraft.Value = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Value: " + aircraft.Value;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last Annual Inspection: ", 0) + "Last Annual Inspection: ".Length;
                 end = sourceCode.IndexOf("Total Engine Time Since Overhaul: ", 0);
-                dataDictionary.LastAnnualInspection = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last Annual Inspection: " + dataDictionary.LastAnnualInspection;
+                aircraft.LastAnnualInspection = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last Annual Inspection: " + aircraft.LastAnnualInspection;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Total Engine Time Since Overhaul: ", 0) +
@@ -1334,61 +1334,61 @@ namespace LinkToMyAgent.Classes
                 // Each value ends at the next expected label. If any label is missing, the end
                 // index is -1 and Substring throws, which SelectForm turns into a format error.
                 end = sourceCode.IndexOf("Aircraft is Based At: ", 0);
-                dataDictionary.TotalEngineTimeSinceOverhaul = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Total Engine Time Since Overhaul: " + dataDictionary.TotalEngineTimeSinceOverhaul;
+                aircraft.TotalEngineTimeSinceOverhaul = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Total Engine Time Since Overhaul: " + aircraft.TotalEngineTimeSinceOverhaul;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Aircraft is Based At: ", 0) + "Aircraft is Based At: ".Length;
                 end = sourceCode.IndexOf("Aircraft Storage: ", 0);
-                dataDictionary.AircraftIsBasedAt = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Aircraft is Based At: " + dataDictionary.AircraftIsBasedAt;
+                aircraft.AircraftIsBasedAt = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Aircraft is Based At: " + aircraft.AircraftIsBasedAt;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Aircraft Storage: ", 0) + "Aircraft Storage: ".Length;
                 end = sourceCode.IndexOf("IFR Approved GPS: ", 0);
-                dataDictionary.AircraftStorage = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Aircraft Storage: " + dataDictionary.AircraftStorage;
+                aircraft.AircraftStorage = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Aircraft Storage: " + aircraft.AircraftStorage;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("IFR Approved GPS: ", 0) + "IFR Approved GPS: ".Length;
                 end = sourceCode.IndexOf("Autopilot With Altitude Hold: ", 0);
-                dataDictionary.IFRApprovedGPS = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "IFR Approved GPS: " + dataDictionary.IFRApprovedGPS;
+                aircraft.IFRApprovedGPS = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "IFR Approved GPS: " + aircraft.IFRApprovedGPS;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Autopilot With Altitude Hold: ", 0) +
                          "Autopilot With Altitude Hold: ".Length;
                 end = sourceCode.IndexOf("Panel Mounted Moving Map Display: ", 0);
-                dataDictionary.AutopilotWithAltitudeHold = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Autopilot With Altitude Hold: " + dataDictionary.AutopilotWithAltitudeHold;
+                aircraft.AutopilotWithAltitudeHold = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Autopilot With Altitude Hold: " + aircraft.AutopilotWithAltitudeHold;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Panel Mounted Moving Map Display: ", 0) +
                          "Panel Mounted Moving Map Display: ".Length;
                 end = sourceCode.IndexOf("Weather Avoidance: ", 0);
-                dataDictionary.PanelMountedMovingMapDisplay = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Panel Mounted Moving Map Display: " + dataDictionary.PanelMountedMovingMapDisplay;
+                aircraft.PanelMountedMovingMapDisplay = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Panel Mounted Moving Map Display: " + aircraft.PanelMountedMovingMapDisplay;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Weather Avoidance: ", 0) + "Weather Avoidance: ".Length;
                 end = sourceCode.IndexOf("Traffic Avoidance: ", 0);
-                dataDictionary.WeatherAvoidance = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Weather Avoidance: " + dataDictionary.WeatherAvoidance;
+                aircraft.WeatherAvoidance = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Weather Avoidance: " + aircraft.WeatherAvoidance;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Traffic Avoidance: ", 0) + "Traffic Avoidance: ".Length;
                 end = sourceCode.IndexOf("Inflatable Restraints: ", 0);
-                dataDictionary.TrafficAvoidance = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Traffic Avoidance: " + dataDictionary.TrafficAvoidance;
+                aircraft.TrafficAvoidance = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Traffic Avoidance: " + aircraft.TrafficAvoidance;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Inflatable Restraints: ", 0) + "Inflatable Restraints: ".Length;
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.InflatableRestraints = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Inflatable Restraints: " + dataDictionary.InflatableRestraints;
+                aircraft.InflatableRestraints = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Inflatable Restraints: " + aircraft.InflatableRestraints;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(aircraft);
             }
 
             return retList;
@@ -1405,145 +1405,145 @@ namespace LinkToMyAgent.Classes
                 var start = sourceCode.IndexOf("~Pilot ", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
-                var dataDictionary = new Pilot();
+                var pilot = new Pilot();
 
                 int start2, end;
 
                 start2 = sourceCode.IndexOf("~Pilot ", 0) + "~Pilot ".Length;
                 end = sourceCode.IndexOf("Name: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Pilot " + dataDictionary.ID;
+                pilot.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Pilot " + pilot.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Name: ", 0) + "Name: ".Length;
                 // "DOB: " and "Name: " appear once in each pilot block, and earlier values have
                 // already been removed.
                 end = sourceCode.IndexOf("DOB: ", 0);
-                dataDictionary.Name = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Name: " + dataDictionary.Name;
+                pilot.Name = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Name: " + pilot.Name;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("DOB: ", 0) + "DOB: ".Length;
                 end = sourceCode.IndexOf("Student: ", 0);
-                dataDictionary.DOB = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "DOB: " + dataDictionary.DOB;
+                pilot.DOB = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "DOB: " + pilot.DOB;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Student: ", 0) + "Student: ".Length;
                 end = sourceCode.IndexOf("Recreational: ", 0);
-                dataDictionary.Student = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Student: " + dataDictionary.Student;
+                pilot.Student = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Student: " + pilot.Student;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Recreational: ", 0) + "Recreational: ".Length;
                 end = sourceCode.IndexOf("Light Sport: ", 0);
-                dataDictionary.Recreational = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Recreational: " + dataDictionary.Recreational;
+                pilot.Recreational = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Recreational: " + pilot.Recreational;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Light Sport: ", 0) + "Light Sport: ".Length;
                 end = sourceCode.IndexOf("Private: ", 0);
-                dataDictionary.LightSport = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Light Sport: " + dataDictionary.LightSport;
+                pilot.LightSport = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Light Sport: " + pilot.LightSport;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Private: ", 0) + "Private: ".Length;
                 end = sourceCode.IndexOf("Commercial: ", 0);
-                dataDictionary.Private = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Private: " + dataDictionary.Private;
+                pilot.Private = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Private: " + pilot.Private;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Commercial: ", 0) + "Commercial: ".Length;
                 end = sourceCode.IndexOf("ATP: ", 0);
-                dataDictionary.Commercial = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Commercial: " + dataDictionary.Commercial;
+                pilot.Commercial = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Commercial: " + pilot.Commercial;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("ATP: ", 0) + "ATP: ".Length;
                 end = sourceCode.IndexOf("Instrument: ", 0);
-                dataDictionary.ATP = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "ATP: " + dataDictionary.ATP;
+                pilot.ATP = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "ATP: " + pilot.ATP;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Instrument: ", 0) + "Instrument: ".Length;
                 end = sourceCode.IndexOf("ASEL: ", 0);
-                dataDictionary.Instrument = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Instrument: " + dataDictionary.Instrument;
+                pilot.Instrument = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Instrument: " + pilot.Instrument;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("ASEL: ", 0) + "ASEL: ".Length;
                 end = sourceCode.IndexOf("AMEL: ", 0);
-                dataDictionary.ASEL = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "ASEL: " + dataDictionary.ASEL;
+                pilot.ASEL = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "ASEL: " + pilot.ASEL;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("AMEL: ", 0) + "AMEL: ".Length;
                 end = sourceCode.IndexOf("Last BFR: ", 0);
-                dataDictionary.AMEL = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "AMEL: " + dataDictionary.AMEL;
+                pilot.AMEL = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "AMEL: " + pilot.AMEL;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last BFR: ", 0) + "Last BFR: ".Length;
                 end = sourceCode.IndexOf("Last Med: ", 0);
-                dataDictionary.LastBFR = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last BFR: " + dataDictionary.LastBFR;
+                pilot.LastBFR = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last BFR: " + pilot.LastBFR;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last Med: ", 0) + "Last Med: ".Length;
                 end = sourceCode.IndexOf("Total Time: ", 0);
-                dataDictionary.LastMed = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last Med: " + dataDictionary.LastMed;
+                pilot.LastMed = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last Med: " + pilot.LastMed;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Total Time: ", 0) + "Total Time: ".Length;
                 end = sourceCode.IndexOf("Retractable Gear: ", 0);
-                dataDictionary.TotalTime = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Total Time: " + dataDictionary.TotalTime;
+                pilot.TotalTime = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Total Time: " + pilot.TotalTime;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Retractable Gear: ", 0) + "Retractable Gear: ".Length;
                 end = sourceCode.IndexOf("Tailwheel: ", 0);
-                dataDictionary.RetractableGear = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Retractable Gear: " + dataDictionary.RetractableGear;
+                pilot.RetractableGear = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Retractable Gear: " + pilot.RetractableGear;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Tailwheel: ", 0) + "Tailwheel: ".Length;
                 end = sourceCode.IndexOf("Multi Engine: ", 0);
-                dataDictionary.Tailwheel = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Tailwheel: " + dataDictionary.Tailwheel;
+                pilot.Tailwheel = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Tailwheel: " + pilot.Tailwheel;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Multi Engine: ", 0) + "Multi Engine: ".Length;
                 end = sourceCode.IndexOf("Make and Model: ", 0);
-                dataDictionary.MultiEngine = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Multi Engine: " + dataDictionary.MultiEngine;
+                pilot.MultiEngine = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Multi Engine: " + pilot.MultiEngine;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Make and Model: ", 0) + "Make and Model: ".Length;
                 end = sourceCode.IndexOf("Last Months: ", 0);
-                dataDictionary.MakeModel = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Make and Model: " + dataDictionary.MakeModel;
+                pilot.MakeModel = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Make and Model: " + pilot.MakeModel;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last Months: ", 0) + "Last Months: ".Length;
                 end = sourceCode.IndexOf("Last FAA Wings: ", 0);
-                dataDictionary.LastMonths = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last Months: " + dataDictionary.LastMonths;
+                pilot.LastMonths = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last Months: " + pilot.LastMonths;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Last FAA Wings: ", 0) + "Last FAA Wings: ".Length;
                 end = sourceCode.IndexOf("Schools: ", 0);
-                dataDictionary.LastFAAWings = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Last FAA Wings: " + dataDictionary.LastFAAWings;
+                pilot.LastFAAWings = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Last FAA Wings: " + pilot.LastFAAWings;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Schools: ", 0) + "Schools: ".Length;
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.Schools = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Schools: " + dataDictionary.Schools;
+                pilot.Schools = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Schools: " + pilot.Schools;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(pilot);
             }
 
             return retList;
@@ -1560,73 +1560,73 @@ namespace LinkToMyAgent.Classes
                 var start = sourceCode.IndexOf("~Lost History Pilot ", 0);
                 sourceCode = sourceCode.Remove(0, start).Trim();
 
-                var dataDictionary = new PilotLoss();
+                var pilotLoss = new PilotLoss();
 
                 int start2, end;
 
                 start2 = sourceCode.IndexOf("~Lost History Pilot ", 0) + "~Lost History Pilot ".Length;
                 end = sourceCode.IndexOf("Carrier: ", 0);
-                dataDictionary.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
-                _repStr = "~Lost History Pilot " + dataDictionary.ID;
+                pilotLoss.ID = Convert.ToInt32(sourceCode.Substring(start2, end - start2).Trim());
+                _repStr = "~Lost History Pilot " + pilotLoss.ID;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Carrier: ", 0) + "Carrier: ".Length;
                 end = sourceCode.IndexOf("Policy Type: ", 0);
-                dataDictionary.CarrierName = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Carrier: " + dataDictionary.CarrierName;
+                pilotLoss.CarrierName = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Carrier: " + pilotLoss.CarrierName;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Policy Type: ", 0) + "Policy Type: ".Length;
                 end = sourceCode.IndexOf("Loss Date: ", 0);
-                dataDictionary.PolicyType = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Policy Type: " + dataDictionary.PolicyType;
+                pilotLoss.PolicyType = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Policy Type: " + pilotLoss.PolicyType;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Loss Date: ", 0) + "Loss Date: ".Length;
                 end = sourceCode.IndexOf("Status: ", 0);
-                dataDictionary.Date = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Loss Date: " + dataDictionary.Date;
+                pilotLoss.Date = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Loss Date: " + pilotLoss.Date;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Status: ", 0) + "Status: ".Length;
                 end = sourceCode.IndexOf("Policy No: ", 0);
-                dataDictionary.Status = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Status: " + dataDictionary.Status;
+                pilotLoss.Status = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Status: " + pilotLoss.Status;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Policy No: ", 0) + "Policy No: ".Length;
                 end = sourceCode.IndexOf("Loss: ", 0);
-                dataDictionary.PolicyNumber = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Policy No: " + dataDictionary.PolicyNumber;
+                pilotLoss.PolicyNumber = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Policy No: " + pilotLoss.PolicyNumber;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Loss: ", 0) + "Loss: ".Length;
                 // "Loss: " would also occur inside the "~Loss" header text. Within these blocks it
                 // is matched after earlier fields are removed.
                 end = sourceCode.IndexOf("Reported Date: ", 0);
-                dataDictionary.Loss = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Loss: " + dataDictionary.Loss;
+                pilotLoss.Loss = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Loss: " + pilotLoss.Loss;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Reported Date: ", 0) + "Reported Date: ".Length;
                 end = sourceCode.IndexOf("Paid Amount: ", 0);
-                dataDictionary.ReportedDate = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Reported Date: " + dataDictionary.ReportedDate;
+                pilotLoss.ReportedDate = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Reported Date: " + pilotLoss.ReportedDate;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Paid Amount: ", 0) + "Paid Amount: ".Length;
                 end = sourceCode.IndexOf("Occurrence: ", 0);
-                dataDictionary.PaidAmount = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Paid Amount: " + dataDictionary.PaidAmount;
+                pilotLoss.PaidAmount = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Paid Amount: " + pilotLoss.PaidAmount;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
                 start2 = sourceCode.IndexOf("Occurrence: ", 0) + "Occurrence: ".Length;
                 end = sourceCode.IndexOf("~", 0);
-                dataDictionary.Occurrence = sourceCode.Substring(start2, end - start2).Trim();
-                _repStr = "Occurrence: " + dataDictionary.Occurrence;
+                pilotLoss.Occurrence = sourceCode.Substring(start2, end - start2).Trim();
+                _repStr = "Occurrence: " + pilotLoss.Occurrence;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-                retList.Add(dataDictionary);
+                retList.Add(pilotLoss);
             }
 
             return retList;
@@ -1634,7 +1634,7 @@ namespace LinkToMyAgent.Classes
 
         public static Commercial GetCommercialData(string sourceCode)
         {
-            var dataDictionary = new Commercial();
+            var commercial = new Commercial();
 
             int start;
             int end;
@@ -1647,94 +1647,94 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Type: ", 0) + "Type: ".Length;
             end = sourceCode.IndexOf("Year Started: ", 0);
-            dataDictionary.Type = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Type: " + dataDictionary.Type;
+            commercial.Type = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Type: " + commercial.Type;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Year Started: ", 0) + "Year Started: ".Length;
             end = sourceCode.IndexOf("Full Time: ", 0);
-            dataDictionary.YearStarted = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Year Started: " + dataDictionary.YearStarted;
+            commercial.YearStarted = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Year Started: " + commercial.YearStarted;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Full Time: ", 0) + "Full Time: ".Length;
             end = sourceCode.IndexOf("Part Time: ", 0);
-            dataDictionary.FullTime = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Full Time: " + dataDictionary.FullTime;
+            commercial.FullTime = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Full Time: " + commercial.FullTime;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Part Time: ", 0) + "Part Time: ".Length;
             end = sourceCode.IndexOf("Apartments: ", 0);
-            dataDictionary.PartTime = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Part Time: " + dataDictionary.PartTime;
+            commercial.PartTime = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Part Time: " + commercial.PartTime;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Apartments: ", 0) + "Apartments: ".Length;
             end = sourceCode.IndexOf("Condominiums: ", 0);
-            dataDictionary.Apartments = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Apartments: " + dataDictionary.Apartments;
+            commercial.Apartments = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Apartments: " + commercial.Apartments;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Condominiums: ", 0) + "Condominiums: ".Length;
             end = sourceCode.IndexOf("Contractor: ", 0);
-            dataDictionary.Condominiums = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Condominiums: " + dataDictionary.Condominiums;
+            commercial.Condominiums = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Condominiums: " + commercial.Condominiums;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Contractor: ", 0) + "Contractor: ".Length;
             end = sourceCode.IndexOf("Office: ", 0);
-            dataDictionary.Contractor = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Contractor: " + dataDictionary.Contractor;
+            commercial.Contractor = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Contractor: " + commercial.Contractor;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Office: ", 0) + "Office: ".Length;
             end = sourceCode.IndexOf("Restaurant: ", 0);
-            dataDictionary.Office = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Office: " + dataDictionary.Office;
+            commercial.Office = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Office: " + commercial.Office;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Restaurant: ", 0) + "Restaurant: ".Length;
             end = sourceCode.IndexOf("Retail: ", 0);
-            dataDictionary.Restaurant = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Restaurant: " + dataDictionary.Restaurant;
+            commercial.Restaurant = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Restaurant: " + commercial.Restaurant;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Retail: ", 0) + "Retail: ".Length;
             end = sourceCode.IndexOf("Service: ", 0);
-            dataDictionary.Retail = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Retail: " + dataDictionary.Retail;
+            commercial.Retail = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Retail: " + commercial.Retail;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Service: ", 0) + "Service: ".Length;
             end = sourceCode.IndexOf("Wholesale: ", 0);
-            dataDictionary.Service = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Service: " + dataDictionary.Service;
+            commercial.Service = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Service: " + commercial.Service;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Wholesale: ", 0) + "Wholesale: ".Length;
             end = sourceCode.IndexOf("Other: ", 0);
-            dataDictionary.Wholesale = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Wholesale: " + dataDictionary.Wholesale;
+            commercial.Wholesale = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Wholesale: " + commercial.Wholesale;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Other: ", 0) + "Other: ".Length;
             // "Other: " is read and removed before "Other Value: ", so the shorter label does not
             // match inside the longer one later.
             end = sourceCode.IndexOf("Other Value: ", 0);
-            dataDictionary.Other = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Other: " + dataDictionary.Other;
+            commercial.Other = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Other: " + commercial.Other;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Other Value: ", 0) + "Other Value: ".Length;
             end = sourceCode.IndexOf("Operations: ", 0);
-            dataDictionary.OtherValue = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Other Value: " + dataDictionary.OtherValue;
+            commercial.OtherValue = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Other Value: " + commercial.OtherValue;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Operations: ", 0) + "Operations: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.Operations = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Operations: " + dataDictionary.Operations;
+            commercial.Operations = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Operations: " + commercial.Operations;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start0 = sourceCode.IndexOf("~Type of Insurance", 0) + "~Type of Insurance".Length;
@@ -1742,106 +1742,106 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Bond: ", 0) + "Bond: ".Length;
             end = sourceCode.IndexOf("Agricultural: ", 0);
-            dataDictionary.Bond = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Bond: " + dataDictionary.Bond;
+            commercial.Bond = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Bond: " + commercial.Bond;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Agricultural: ", 0) + "Agricultural: ".Length;
             end = sourceCode.IndexOf("Auto: ", 0);
-            dataDictionary.Agricultural = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Agricultural: " + dataDictionary.Agricultural;
+            commercial.Agricultural = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Agricultural: " + commercial.Agricultural;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Auto: ", 0) + "Auto: ".Length;
             end = sourceCode.IndexOf("Property: ", 0);
-            dataDictionary.Auto = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Auto: " + dataDictionary.Auto;
+            commercial.Auto = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Auto: " + commercial.Auto;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Property: ", 0) + "Property: ".Length;
             end = sourceCode.IndexOf("Umbrella: ", 0);
-            dataDictionary.Property = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Property: " + dataDictionary.Property;
+            commercial.Property = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Property: " + commercial.Property;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Umbrella: ", 0) + "Umbrella: ".Length;
             end = sourceCode.IndexOf("Directors & Officers: ", 0);
-            dataDictionary.Umbrella = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Umbrella: " + dataDictionary.Umbrella;
+            commercial.Umbrella = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Umbrella: " + commercial.Umbrella;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Directors & Officers: ", 0) + "Directors & Officers: ".Length;
             end = sourceCode.IndexOf("Disability: ", 0);
-            dataDictionary.DirectorsOfficers = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Directors & Officers: " + dataDictionary.DirectorsOfficers;
+            commercial.DirectorsOfficers = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Directors & Officers: " + commercial.DirectorsOfficers;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Disability: ", 0) + "Disability: ".Length;
             end = sourceCode.IndexOf("Commercial General Liability: ", 0);
-            dataDictionary.Disability = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Disability: " + dataDictionary.Disability;
+            commercial.Disability = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Disability: " + commercial.Disability;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Commercial General Liability: ", 0) + "Commercial General Liability: ".Length;
             end = sourceCode.IndexOf("Group Health: ", 0);
-            dataDictionary.CommercialGeneralLiability = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Commercial General Liability: " + dataDictionary.CommercialGeneralLiability;
+            commercial.CommercialGeneralLiability = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Commercial General Liability: " + commercial.CommercialGeneralLiability;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Group Health: ", 0) + "Group Health: ".Length;
             end = sourceCode.IndexOf("Group Life: ", 0);
-            dataDictionary.GroupHealth = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Group Health: " + dataDictionary.GroupHealth;
+            commercial.GroupHealth = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Group Health: " + commercial.GroupHealth;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Group Life: ", 0) + "Group Life: ".Length;
             end = sourceCode.IndexOf("Professional Liability: ", 0);
-            dataDictionary.GroupLife = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Group Life: " + dataDictionary.GroupLife;
+            commercial.GroupLife = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Group Life: " + commercial.GroupLife;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Professional Liability: ", 0) + "Professional Liability: ".Length;
             end = sourceCode.IndexOf("Special Events: ", 0);
-            dataDictionary.ProfessionalLiability = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Professional Liability: " + dataDictionary.ProfessionalLiability;
+            commercial.ProfessionalLiability = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Professional Liability: " + commercial.ProfessionalLiability;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Special Events: ", 0) + "Special Events: ".Length;
             end = sourceCode.IndexOf("Workers Compensation: ", 0);
-            dataDictionary.SpecialEvents = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Special Events: " + dataDictionary.SpecialEvents;
+            commercial.SpecialEvents = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Special Events: " + commercial.SpecialEvents;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Workers Compensation: ", 0) + "Workers Compensation: ".Length;
             end = sourceCode.IndexOf("Other: ", 0);
-            dataDictionary.WorkersCompensation = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Workers Compensation: " + dataDictionary.WorkersCompensation;
+            commercial.WorkersCompensation = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Workers Compensation: " + commercial.WorkersCompensation;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Other: ", 0) + "Other: ".Length;
             end = sourceCode.IndexOf("Other Value: ", 0);
-            dataDictionary.TypeOther = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Other: " + dataDictionary.TypeOther;
+            commercial.TypeOther = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Other: " + commercial.TypeOther;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Other Value: ", 0) + "Other Value: ".Length;
             end = sourceCode.IndexOf("Comment:", 0);
-            dataDictionary.TypeOtherValue = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Other Value: " + dataDictionary.TypeOtherValue;
+            commercial.TypeOtherValue = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Other Value: " + commercial.TypeOtherValue;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Comment:", 0) + "Comment:".Length;
             end = sourceCode.Length;
             // The comment runs to the end of the text, so Type of Insurance must be the last
             // section.
-            dataDictionary.Comment = sourceCode.Substring(start, end - start).Trim();
+            commercial.Comment = sourceCode.Substring(start, end - start).Trim();
 
-            return dataDictionary;
+            return commercial;
         }
 
         public static Acord GetAcordData(string sourceCode)
         {
-            var dataDictionary = new Acord();
+            var acord = new Acord();
 
             int start, end;
 
@@ -1852,46 +1852,46 @@ namespace LinkToMyAgent.Classes
             // at the next number's label.
             start = sourceCode.IndexOf("75: ", 0) + "75: ".Length;
             end = sourceCode.IndexOf("25: ", 0);
-            dataDictionary.Form75 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "75: " + dataDictionary.Form75;
+            acord.Form75 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "75: " + acord.Form75;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("25: ", 0) + "25: ".Length;
             end = sourceCode.IndexOf("26: ", 0);
-            dataDictionary.Form25 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "25: " + dataDictionary.Form25;
+            acord.Form25 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "25: " + acord.Form25;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("26: ", 0) + "26: ".Length;
             end = sourceCode.IndexOf("24: ", 0);
-            dataDictionary.Form26 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "26: " + dataDictionary.Form26;
+            acord.Form26 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "26: " + acord.Form26;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("24: ", 0) + "24: ".Length;
             end = sourceCode.IndexOf("28: ", 0);
-            dataDictionary.Form24 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "24: " + dataDictionary.Form24;
+            acord.Form24 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "24: " + acord.Form24;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("28: ", 0) + "28: ".Length;
             end = sourceCode.IndexOf("27: ", 0);
-            dataDictionary.Form28 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "28: " + dataDictionary.Form28;
+            acord.Form28 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "28: " + acord.Form28;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("27: ", 0) + "27: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.Form27 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "27: " + dataDictionary.Form27;
+            acord.Form27 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "27: " + acord.Form27;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-            return dataDictionary;
+            return acord;
         }
 
         public static Holder GetHolderData(string sourceCode)
         {
-            var dataDictionary = new Holder();
+            var holder = new Holder();
 
             int start, end;
 
@@ -1900,44 +1900,44 @@ namespace LinkToMyAgent.Classes
 
             start = sourceCode.IndexOf("Name1: ", 0) + "Name1: ".Length;
             end = sourceCode.IndexOf("Name2: ", 0);
-            dataDictionary.Name1 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Name1: " + dataDictionary.Name1;
+            holder.Name1 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Name1: " + holder.Name1;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Name2: ", 0) + "Name2: ".Length;
             end = sourceCode.IndexOf("Address1: ", 0);
-            dataDictionary.Name2 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Name2: " + dataDictionary.Name2;
+            holder.Name2 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Name2: " + holder.Name2;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Address1: ", 0) + "Address1: ".Length;
             end = sourceCode.IndexOf("Address2: ", 0);
-            dataDictionary.Address1 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Address1: " + dataDictionary.Address1;
+            holder.Address1 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Address1: " + holder.Address1;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Address2: ", 0) + "Address2: ".Length;
             end = sourceCode.IndexOf("City: ", 0);
-            dataDictionary.Address2 = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Address2: " + dataDictionary.Address2;
+            holder.Address2 = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Address2: " + holder.Address2;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("City: ", 0) + "City: ".Length;
             end = sourceCode.IndexOf("State: ", 0);
-            dataDictionary.City = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "City: " + dataDictionary.City;
+            holder.City = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "City: " + holder.City;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("State: ", 0) + "State: ".Length;
             end = sourceCode.IndexOf("Zip: ", 0);
-            dataDictionary.State = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "State: " + dataDictionary.State;
+            holder.State = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "State: " + holder.State;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Zip: ", 0) + "Zip: ".Length;
             end = sourceCode.IndexOf("Email: ", 0);
-            dataDictionary.Zip = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Zip: " + dataDictionary.Zip;
+            holder.Zip = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Zip: " + holder.Zip;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Email: ", 0) + "Email: ".Length;
@@ -1945,24 +1945,24 @@ namespace LinkToMyAgent.Classes
             var email = sourceCode.Substring(start, end - start).Trim();
             // As in General, text from "<" onward is dropped, while the removal uses the full
             // original value.
-            dataDictionary.Email =  email.IndexOf("<") == -1 ? email : email.Remove(email.IndexOf("<"), email.Length - email.IndexOf("<")).Trim();
+            holder.Email =  email.IndexOf("<") == -1 ? email : email.Remove(email.IndexOf("<"), email.Length - email.IndexOf("<")).Trim();
             _repStr = "Email: " + email;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Phone: ", 0) + "Phone: ".Length;
             // The holder uses "Fax: " with only a capital F, unlike the "FAX: " label in General.
             end = sourceCode.IndexOf("Fax: ", 0);
-            dataDictionary.Phone = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Phone: " + dataDictionary.Phone;
+            holder.Phone = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Phone: " + holder.Phone;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
             start = sourceCode.IndexOf("Fax: ", 0) + "Fax: ".Length;
             end = sourceCode.IndexOf("~", 0);
-            dataDictionary.Fax = sourceCode.Substring(start, end - start).Trim();
-            _repStr = "Fax: " + dataDictionary.Fax;
+            holder.Fax = sourceCode.Substring(start, end - start).Trim();
+            _repStr = "Fax: " + holder.Fax;
             sourceCode = sourceCode.Remove(sourceCode.IndexOf(_repStr), _repStr.Length).Trim();
 
-            return dataDictionary;
+            return holder;
         }
 
         /// <summary>
