@@ -1986,8 +1986,8 @@ namespace LinkToMyAgent.Classes
                 var nextFirstName = string.Format("First{0}: ", lineNum + 1);
                 var thisLastName = string.Format("Last{0}: ", lineNum);
                 var thisEmail = string.Format("Email{0}: ", lineNum);
-                var thisMCode = string.Format("Title{0}: ", lineNum);
-                var thsNewsletter = string.Format("News{0}: ", lineNum);
+                var thisTitle = string.Format("Title{0}: ", lineNum);
+                var thisNewsletter = string.Format("News{0}: ", lineNum);
 
                 string tmp;
 
@@ -2004,7 +2004,7 @@ namespace LinkToMyAgent.Classes
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(tmp), tmp.Length).Trim();
 
                 end1 = sourceCode.IndexOf(thisEmail, 0) + thisEmail.Length;
-                var end2 = sourceCode.IndexOf(thisMCode, 0);
+                var end2 = sourceCode.IndexOf(thisTitle, 0);
                 var email = sourceCode.Substring(end1, end2 - end1).Trim();
                 tmp = thisEmail + email;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(tmp), tmp.Length).Trim();
@@ -2014,17 +2014,17 @@ namespace LinkToMyAgent.Classes
                     email = email.Remove(email.IndexOf('<', 0), email.Length - email.IndexOf('<')).Trim();
                 }
 
-                end2 = sourceCode.IndexOf(thisMCode, 0) + thisMCode.Length;
-                var end4 = sourceCode.IndexOf(thsNewsletter, 0);
-                var mcode = sourceCode.Substring(end2, end4 - end2).Trim();
-                tmp = thisMCode + mcode;
+                end2 = sourceCode.IndexOf(thisTitle, 0) + thisTitle.Length;
+                var end4 = sourceCode.IndexOf(thisNewsletter, 0);
+                var title = sourceCode.Substring(end2, end4 - end2).Trim();
+                tmp = thisTitle + title;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(tmp), tmp.Length).Trim();
 
-                end4 = sourceCode.IndexOf(thsNewsletter, 0) + thsNewsletter.Length;
+                end4 = sourceCode.IndexOf(thisNewsletter, 0) + thisNewsletter.Length;
                 end = lineNum == 15 ? sourceCode.IndexOf("~Carrier List", 0) : sourceCode.IndexOf(nextFirstName, 0);
 
                 var newsletter = sourceCode.Substring(end4, end - end4).Trim();
-                tmp = thsNewsletter + newsletter;
+                tmp = thisNewsletter + newsletter;
                 sourceCode = sourceCode.Remove(sourceCode.IndexOf(tmp), tmp.Length).Trim();
                 // Only the exact text "Yes" subscribes the user.
                 var nl = newsletter == "Yes";
@@ -2032,14 +2032,14 @@ namespace LinkToMyAgent.Classes
                 // Rows with every field empty are skipped, so blank slots on the form add no
                 // users.
                 if (!string.IsNullOrEmpty(firstName) || !string.IsNullOrEmpty(lastName) ||
-                    !string.IsNullOrEmpty(email) || !string.IsNullOrEmpty(mcode))
+                    !string.IsNullOrEmpty(email) || !string.IsNullOrEmpty(title))
                 {
                     retList.Add(new ImportUser
                     {
                         FirstName = ReturnProperCase(firstName.ToLower()),
                         LastName = ReturnProperCase(lastName.ToLower()),
                         Email = email.ToLower(),
-                        Title = mcode,
+                        Title = title,
                         Newsletter = nl
                     });
                 }
@@ -2208,31 +2208,31 @@ namespace LinkToMyAgent.Classes
         /// </summary>
         public static void Action10(LinkAgentData data)
         {
-            var iet = new Interest();
-            iet.UID = Guid.NewGuid();
-            iet.Active = true;
-            iet.City = data.HolderSection.City;
-            iet.Zip = data.HolderSection.Zip;
-            iet.Street1 = data.HolderSection.Address1;
-            iet.Street2 = data.HolderSection.Address2;
-            iet.State = data.HolderSection.State;
-            iet.Email = data.HolderSection.Email;
-            iet.FaxNumber = data.HolderSection.Fax;
-            iet.PhoneNumber = data.HolderSection.Phone;
-            iet.InterestType = "H";
-            iet.DisplayName = data.HolderSection.Name1;
+            var interest = new Interest();
+            interest.UID = Guid.NewGuid();
+            interest.Active = true;
+            interest.City = data.HolderSection.City;
+            interest.Zip = data.HolderSection.Zip;
+            interest.Street1 = data.HolderSection.Address1;
+            interest.Street2 = data.HolderSection.Address2;
+            interest.State = data.HolderSection.State;
+            interest.Email = data.HolderSection.Email;
+            interest.FaxNumber = data.HolderSection.Fax;
+            interest.PhoneNumber = data.HolderSection.Phone;
+            interest.InterestType = "H";
+            interest.DisplayName = data.HolderSection.Name1;
             // ShortName is limited to the first 10 characters of Name1. For example, "Smith
             // Holdings" becomes "Smith Hold". A null Name1 throws here.
-            iet.ShortName = data.HolderSection.Name1.Count() > 10
+            interest.ShortName = data.HolderSection.Name1.Count() > 10
                 ? data.HolderSection.Name1.Substring(0, 10)
                 : data.HolderSection.Name1;
 
             // The interest is written through its own context, which the using block disposes
             // after saving.
-            using (var ml = new IMSEntities())
+            using (var context = new IMSEntities())
             {
-                ml.Interests.ApplyChanges(iet);
-                ml.SaveChanges();
+                context.Interests.ApplyChanges(interest);
+                context.SaveChanges();
             }
         }
 
