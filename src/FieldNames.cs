@@ -44,11 +44,7 @@ namespace LinkToMyAgent.Classes {
         /// </summary>
         public const string FieldAccident = "~Accident ";
         public const string FieldCoverage = "~Coverage";
-        /// <summary>
-        /// The misspelled member name is referenced as it stands; renaming it means updating every
-        /// use, while the marker text itself is spelled correctly.
-        /// </summary>
-        public const string FieldLiabilityCoveage = "~Liability Coverage";
+        public const string FieldLiabilityCoverage = "~Liability Coverage";
 
         public const string FieldSelf = "~Self";
         public const string FieldSpouse = "~Spouse";
@@ -145,10 +141,7 @@ namespace LinkToMyAgent.Classes {
 
         public const string HomeYear = "Year built: ";
         public const string HomeFootage = "Square footage: ";
-        /// <summary>
-        /// The misspelled member name stays as is; the label text itself reads correctly.
-        /// </summary>
-        public const string HomeBeadrooms = "No of bedrooms: ";
+        public const string HomeBedrooms = "No of bedrooms: ";
         public const string HomeBathrooms = "No of bathrooms: ";
         public const string HomeFireplace = "No of fireplaces: ";
         public const string HomeOccupancy = "Occupancy: ";
@@ -192,7 +185,7 @@ namespace LinkToMyAgent.Classes {
         /// single space would not find it.
         /// </summary>
         public const string DriverDLDate = "DL Date:  ";
-        public const string DriverDefensiveDrving = "Defensive Driving: ";
+        public const string DriverDefensiveDriving = "Defensive Driving: ";
         public const string DriverTraining = "Drivers Training: ";
         public const string DriverGoodStudent = "Good Student: ";
         /// <summary>
@@ -262,11 +255,7 @@ namespace LinkToMyAgent.Classes {
          public const string PilotTailwheel= "Tailwheel: ";
          public const string PilotMultiEngine= "Multi Engine: ";
          public const string PilotMakeModel= "Make and Model: ";
-         /// <summary>
-         /// The member name's spelling differs from its label text; only the text in quotes is
-         /// matched.
-         /// </summary>
-         public const string PilotLastMonts= "Last Months: ";
+         public const string PilotLastMonths= "Last Months: ";
          public const string PilotLastFAAWings= "Last FAA Wings: ";
          public const string PilotSchools= "Schools: ";
          /// <summary>
